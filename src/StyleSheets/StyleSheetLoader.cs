@@ -1,0 +1,149 @@
+using System;
+using System.Xml;
+namespace StyleSheets
+{
+	internal class StyleSheetLoader
+	{
+		private static string stylePath;
+		private static bool stylePathChanged;
+		private static PrinoVex.Gadgets.Windows.Forms.StylesSheet.StylesSheetFile defaultStyleSheet;
+		private static PrinoVex.Gadgets.Windows.Forms.StylesSheet.StylesSheetFile customStyleSheet;
+		private static bool customStylesLoaded;
+		private static string styleDirectory;
+		private static System.Collections.Hashtable defaultStyles;
+		private static System.Collections.Hashtable customStyles;
+		static StyleSheetLoader()
+		{
+			StyleSheetLoader.stylePath = string.Empty;
+			StyleSheetLoader.stylePathChanged = true;
+			StyleSheetLoader.customStylesLoaded = false;
+		}
+		public static string StylePath
+		{
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			get
+			{
+				return StyleSheetLoader.stylePath;
+			}
+			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+			set
+			{
+				// Assigning the same name again clears the change flag, so LoadStyleSheets skips
+				// the reload.
+				if (StyleSheetLoader.stylePath != value)
+				{
+					StyleSheetLoader.stylePathChanged = true;
+				}
+				else
+				{
+					StyleSheetLoader.stylePathChanged = false;
+				}
+				// The style directory is rebuilt from the running assembly's location on every
+				// set, so it is known only after the first assignment.
+				string directory = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+				StyleSheetLoader.styleDirectory = directory.Replace(ResourceStrings.Get(28946), "") + ResourceStrings.Get(28962);
+				// Stored as a full file path; comparing this against a bare name next time will
+				// usually differ, so the flag tends to mark a change.
+				StyleSheetLoader.stylePath = StyleSheetLoader.styleDirectory + ResourceStrings.Get(28968) + value + ResourceStrings.Get(28986);
+			}
+		}
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public void LoadStyleSheets()
+		{
+			// Reloads only when the path was set to a different value or nothing has loaded yet;
+			// both sheets are rebuilt together, so a custom sheet never sits without defaults.
+			if (StyleSheetLoader.stylePathChanged || StyleSheetLoader.defaultStyleSheet == null)
+			{
+				// DTDs are prohibited and no resolver is set, so a sheet file cannot pull in
+				// external entities or documents while being deserialized.
+				XmlReaderSettings readerSettings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
+				// When the path contains this marker no custom sheet is read, and any custom
+				// styles from an earlier load stay in place.
+				if (!StyleSheetLoader.StylePath.Contains(ResourceStrings.Get(28998)))
+				{
+					StyleSheetLoader.customStyleSheet = new PrinoVex.Gadgets.Windows.Forms.StylesSheet.StylesSheetFile();
+					System.Xml.Serialization.XmlSerializer xmlSerializer = new System.Xml.Serialization.XmlSerializer(StyleSheetLoader.customStyleSheet.GetType());
+					// If the file is missing or the XML is invalid, the exception escapes here and
+					// the reader is never closed, since there is no finally block.
+					System.IO.TextReader textReader = new System.IO.StreamReader(StyleSheetLoader.StylePath);
+					StyleSheetLoader.customStyleSheet = (PrinoVex.Gadgets.Windows.Forms.StylesSheet.StylesSheetFile)xmlSerializer.Deserialize(XmlReader.Create(textReader, readerSettings));
+					textReader.Close();
+					// The flag is set only after deserialization succeeds, so FindStyle never
+					// consults a half-built table.
+					StyleSheetLoader.customStylesLoaded = true;
+					StyleSheetLoader.customStyles = new System.Collections.Hashtable();
+					foreach (PrinoVex.Gadgets.Windows.Forms.StylesSheet.Style style in StyleSheetLoader.customStyleSheet.Styles)
+					{
+						// Indexer assignment means a repeated style name keeps the last entry
+						// rather than throwing.
+						StyleSheetLoader.customStyles[style.Name] = style;
+					}
+				}
+				// The default sheet is always loaded from the style directory, whether or not a
+				// custom sheet was read.
+				string text = StyleSheetLoader.styleDirectory + ResourceStrings.Get(29016) + ResourceStrings.Get(29034);
+				StyleSheetLoader.defaultStyleSheet = new PrinoVex.Gadgets.Windows.Forms.StylesSheet.StylesSheetFile();
+				System.Xml.Serialization.XmlSerializer xmlSerializer2 = new System.Xml.Serialization.XmlSerializer(StyleSheetLoader.defaultStyleSheet.GetType());
+				System.IO.TextReader textReader2 = new System.IO.StreamReader(text);
+				StyleSheetLoader.defaultStyleSheet = (PrinoVex.Gadgets.Windows.Forms.StylesSheet.StylesSheetFile)xmlSerializer2.Deserialize(XmlReader.Create(textReader2, readerSettings));
+				textReader2.Close();
+				StyleSheetLoader.defaultStyles = new System.Collections.Hashtable();
+				foreach (PrinoVex.Gadgets.Windows.Forms.StylesSheet.Style style2 in StyleSheetLoader.defaultStyleSheet.Styles)
+				{
+					// Later duplicates overwrite earlier ones, as with the custom table.
+					StyleSheetLoader.defaultStyles[style2.Name] = style2;
+				}
+			}
+		}
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		public void ApplyStyle(System.Windows.Forms.Control control, string styleName)
+		{
+			try
+			{
+				// An empty name means "no style" and leaves the control untouched; a null name
+				// throws and is swallowed below.
+				if (!styleName.Equals(string.Empty))
+				{
+					PrinoVex.Gadgets.Windows.Forms.StylesSheet.Style style = this.FindStyle(styleName);
+					if (style == null)
+					{
+						// Every exception, including this one, is caught by the empty handler, so
+						// a missing style or bad property leaves the control partly styled without
+						// any report.
+						throw new PrinoVex.Gadgets.Windows.Forms.StylesSheet.StylesSheetException(PrinoVex.Gadgets.Windows.Forms.StylesSheet.StylesSheetException.ExceptionType.StyleNotPresentInStylesSheetFile, styleName, control.Name, string.Empty, string.Empty);
+					}
+					PropertySetters.StylePropertySetter propertySetter = new PropertySetters.StylePropertySetter();
+					foreach (PrinoVex.Gadgets.Windows.Forms.StylesSheet.Property current in style.Properties)
+					{
+						// Properties are applied in file order and stop at the first one missing a
+						// name or value; earlier ones stay applied.
+						if (current.Name == null)
+						{
+							throw new PrinoVex.Gadgets.Windows.Forms.StylesSheet.StylesSheetException(PrinoVex.Gadgets.Windows.Forms.StylesSheet.StylesSheetException.ExceptionType.PropertyNameTagNotFound, styleName, string.Empty, string.Empty, string.Empty);
+						}
+						if (current.Value == null)
+						{
+							throw new PrinoVex.Gadgets.Windows.Forms.StylesSheet.StylesSheetException(PrinoVex.Gadgets.Windows.Forms.StylesSheet.StylesSheetException.ExceptionType.PropertyValueTagNotFound, styleName, string.Empty, current.Name, string.Empty);
+						}
+						propertySetter.SetProperty(styleName, control, current.Name, current.Value);
+					}
+				}
+			}
+			catch (System.Exception)
+			{
+			}
+		}
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+		private PrinoVex.Gadgets.Windows.Forms.StylesSheet.Style FindStyle(string styleName)
+		{
+			// A custom style overrides a default style of the same name; otherwise the default
+			// table answers, returning null when absent.
+			if (StyleSheetLoader.customStylesLoaded && StyleSheetLoader.customStyles.Contains(styleName))
+			{
+				return (PrinoVex.Gadgets.Windows.Forms.StylesSheet.Style)StyleSheetLoader.customStyles[styleName];
+			}
+			// Throws if LoadStyleSheets has never run, because the default table is still null.
+			return (PrinoVex.Gadgets.Windows.Forms.StylesSheet.Style)StyleSheetLoader.defaultStyles[styleName];
+		}
+	}
+}
