@@ -160,7 +160,7 @@ namespace NAB2Outlook
 
             // The date parts are joined without padding, so different times can produce the same
             // name. For example, day 1 with month 12 gives "112", and so does day 11 with month 2.
-            NewPSTFile = OutputFolder + Product_Name + DateTime.Now.Day.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Year.ToString() + DateTime.Now.Hour + DateTime.Now.Minute.ToString() + DateTime.Now.Second + ".pst";
+            NewPSTFile = OutputFolder + "\\" + Product_Name + DateTime.Now.Day.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Year.ToString() + DateTime.Now.Hour + DateTime.Now.Minute.ToString() + DateTime.Now.Second + ".pst";
 
             if (_isNewPst)
             {
@@ -267,7 +267,7 @@ namespace NAB2Outlook
                 // already exist when the lists are filled.
                 for (Int32 m = 1; m <= 2; m++)
                 {
-                    for (int index = 1; index < recordSets.Length - 1; index++)
+                    for (int index = 1; index < recordSets.Length; index++)
                     {
                         a = null;
                         a = recordSets[index];
@@ -362,8 +362,7 @@ namespace NAB2Outlook
 
                                         CreateFileName = OutputFolder + "\\" + CreateFileName + ".msg";
                                         myContact.SaveAs(CreateFileName, Redemption.rdoSaveAsType.olVCard);
-
-                                        continue;
+                                        _progressCount++;
 
                                     }
                                     else if (isValid && _isOutlookProfile == true)
@@ -748,7 +747,7 @@ namespace NAB2Outlook
                             break;
 
                         case "POSITION:":
-                            tmpContact.CompanyName = Items[index].Replace('\"', ' ').Trim();
+                            tmpContact.JobTitle = Items[index].Replace('\"', ' ').Trim();
                             break;
                         default:
                             break;
@@ -820,6 +819,7 @@ namespace NAB2Outlook
         private void CreateContacts_Click(object sender, EventArgs e)
         {
             _isOutlookProfile = true;
+            _isNewPst = false;
             ctlNewPst_txtDestination.Enabled = false;
             ctlNewPst_btnPathBrowse.Enabled = false;
 
@@ -841,6 +841,7 @@ namespace NAB2Outlook
         private void CreateNewPst_Click(object sender, EventArgs e)
         {
             _isOutlookProfile = false;
+            _isNewPst = false;
             ctlNewPst_txtDestination.Enabled = true;
             ctlNewPst_btnPathBrowse.Enabled = true;
             ctlBtnConvert.Enabled = false;
@@ -857,8 +858,6 @@ namespace NAB2Outlook
             }
 
             ctlNewPst_txtDestination.Text = folder.SelectedPath;
-            // The selected path has no trailing separator, and the PST name is appended to it
-            // directly.
             OutputFolder = ctlNewPst_txtDestination.Text;
             ctlNewPst_txtDestination.ReadOnly = true;
             ctlBtnConvert.Enabled = true;
@@ -868,8 +867,8 @@ namespace NAB2Outlook
 
 
         /// <summary>
-        /// In Process, _isNewPst is checked before _isOutlookProfile, so once this option is chosen
-        /// it decides the mode.
+        /// In Process, _isNewPst is checked before _isOutlookProfile, so while this option is chosen
+        /// it decides the mode; choosing either of the other two clears it.
         /// </summary>
         private void newDestination_Click(object sender, EventArgs e)
         {
