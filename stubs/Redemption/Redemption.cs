@@ -58,19 +58,19 @@ namespace Redemption
 
     public class RDOPstStore
     {
-        internal readonly string Path;
-        internal readonly XDocument Document;
+        private readonly string file;
+        private readonly XDocument document;
 
         internal RDOPstStore(string path)
         {
-            Path = path;
-            Document = File.Exists(path) ? XDocument.Load(path) : new XDocument(new XElement("Store"));
+            file = path;
+            document = File.Exists(path) ? XDocument.Load(path) : new XDocument(new XElement("Store"));
             Write();
         }
 
         internal void Write()
         {
-            Document.Save(Path);
+            document.Save(file);
         }
 
         public void ValidateIPMTree()
@@ -79,7 +79,7 @@ namespace Redemption
             {
                 if (FolderElement(folder) == null)
                 {
-                    Document.Root.Add(new XElement("Folder", new XAttribute("Name", folder)));
+                    document.Root.Add(new XElement("Folder", new XAttribute("Name", folder)));
                 }
             }
             Write();
@@ -97,7 +97,7 @@ namespace Redemption
 
         private XElement FolderElement(rdoDefaultFolders folder)
         {
-            return Document.Root.Elements("Folder").FirstOrDefault(f => (string)f.Attribute("Name") == folder.ToString());
+            return document.Root.Elements("Folder").FirstOrDefault(f => (string)f.Attribute("Name") == folder.ToString());
         }
     }
 
