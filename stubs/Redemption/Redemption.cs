@@ -160,25 +160,42 @@ namespace Redemption
         }
     }
 
-    public class RDOContactItem
+    /// <summary>
+    /// An item of a folder: one element whose attributes are its properties, written into the
+    /// folder on Save.
+    /// </summary>
+    public abstract class RDOItem
     {
         private readonly RDOItems items;
-        internal readonly XElement Element;
+        protected readonly XElement Element;
 
-        internal RDOContactItem(RDOItems items, XElement element)
+        internal RDOItem(RDOItems items, XElement element)
         {
             this.items = items;
-            Element = element ?? new XElement("Contact");
+            Element = element;
         }
 
-        private string Get([CallerMemberName] string name = null)
+        protected string Get([CallerMemberName] string name = null)
         {
             return (string)Element.Attribute(name);
         }
 
-        private void Set(string value, [CallerMemberName] string name = null)
+        protected void Set(string value, [CallerMemberName] string name = null)
         {
             Element.SetAttributeValue(name, value);
+        }
+
+        public void Save()
+        {
+            items.Save(Element);
+        }
+    }
+
+    public class RDOContactItem : RDOItem
+    {
+        internal RDOContactItem(RDOItems items, XElement element)
+            : base(items, element ?? new XElement("Contact"))
+        {
         }
 
         public string FullName { get { return Get(); } set { Set(value); } }
@@ -208,11 +225,6 @@ namespace Redemption
         public string Department { get { return Get(); } set { Set(value); } }
         public string JobTitle { get { return Get(); } set { Set(value); } }
         public string CompanyName { get { return Get(); } set { Set(value); } }
-
-        public void Save()
-        {
-            items.Save(Element);
-        }
 
         public void SaveAs(string path, rdoSaveAsType type)
         {
@@ -257,36 +269,19 @@ namespace Redemption
         }
     }
 
-    public class RDODistListItem
+    public class RDODistListItem : RDOItem
     {
-        private readonly RDOItems items;
-        private readonly XElement element = new XElement("DistList");
-
         internal RDODistListItem(RDOItems items)
+            : base(items, new XElement("DistList"))
         {
-            this.items = items;
         }
 
-        public string To
-        {
-            get { return (string)element.Attribute("To"); }
-            set { element.SetAttributeValue("To", value); }
-        }
-
-        public string DLName
-        {
-            get { return (string)element.Attribute("DLName"); }
-            set { element.SetAttributeValue("DLName", value); }
-        }
+        public string To { get { return Get(); } set { Set(value); } }
+        public string DLName { get { return Get(); } set { Set(value); } }
 
         public void AddContact(RDOContactItem contact)
         {
-            element.Add(new XElement("Member", new XAttribute("Name", contact.FullName ?? ""), new XAttribute("Email1Address", contact.Email1Address ?? "")));
-        }
-
-        public void Save()
-        {
-            items.Save(element);
+            Element.Add(new XElement("Member", new XAttribute("Name", contact.FullName ?? ""), new XAttribute("Email1Address", contact.Email1Address ?? "")));
         }
     }
 }

@@ -42,12 +42,20 @@ namespace PrinoVex.Gadgets
 			}
 		}
 
-		public static void SendFeedback(string productName, string text)
+		/// <summary>
+		/// Posts the values to the maker's service of that name and returns its answer.
+		/// </summary>
+		private static byte[] Post(string service, NameValueCollection values)
 		{
 			using (WebClient client = new WebClient())
 			{
-				client.UploadValues(new Uri(new Uri(Website), "feedback"), new NameValueCollection { { "product", productName }, { "text", text } });
+				return client.UploadValues(new Uri(new Uri(Website), service), values);
 			}
+		}
+
+		public static void SendFeedback(string productName, string text)
+		{
+			Post("feedback", new NameValueCollection { { "product", productName }, { "text", text } });
 		}
 
 		/// <summary>
@@ -71,11 +79,7 @@ namespace PrinoVex.Gadgets
 			string message;
 			try
 			{
-				byte[] grant;
-				using (WebClient client = new WebClient())
-				{
-					grant = client.UploadValues(new Uri(new Uri(Website), "activate"), new NameValueCollection { { "product", productCode }, { "key", key } });
-				}
+				byte[] grant = Post("activate", new NameValueCollection { { "product", productCode }, { "key", key } });
 				using (RegistryKey record = Registry.CurrentUser.CreateSubKey(ActivationKey))
 				{
 					record.SetValue(AppDomain.CurrentDomain.BaseDirectory, Encoding.UTF8.GetString(grant));
