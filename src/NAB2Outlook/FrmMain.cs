@@ -102,6 +102,9 @@ namespace NAB2Outlook
 
         private void ctlBtnConvert_Click(object sender, EventArgs e)
         {
+            // Convert stays disabled while the run goes on, so a second click can't start the busy
+            // worker again.
+            ctlBtnConvert.Enabled = false;
             toolStripProgressBar1.Visible = true;
             tspLblCount.Visible = true;
             bgWrkContactConvert.WorkerReportsProgress = true;
@@ -122,6 +125,8 @@ namespace NAB2Outlook
             }
             catch (Exception)
             {
+                // Rethrown so that RunWorkerCompleted gets it in e.Error.
+                throw;
             }
         }
 
@@ -175,7 +180,7 @@ namespace NAB2Outlook
                 {
 
                     // On failure the same logon is tried once more. A second failure throws out of
-                    // Process, and DoWork swallows it.
+                    // Process, and the completion handler shows it.
                     store = rdoSession.LogonPstStore(NewPSTFile, Redemption.rdoStoreType.olStoreUnicode, null, null, null);
                 }
                 catch
@@ -360,7 +365,7 @@ namespace NAB2Outlook
 
 
 
-                                        CreateFileName = OutputFolder + "\\" + CreateFileName + ".msg";
+                                        CreateFileName = OutputFolder + "\\" + CreateFileName + ".vcf";
                                         myContact.SaveAs(CreateFileName, Redemption.rdoSaveAsType.olVCard);
                                         _progressCount++;
 
@@ -423,6 +428,9 @@ namespace NAB2Outlook
             catch
             {
                 WriteLineToLog("ERROR");
+                reader.Close();
+                rdoSession.Logoff();
+                throw;
             }
 
         }
@@ -756,9 +764,9 @@ namespace NAB2Outlook
             }
 
 
-            // The address is placed inside the filter's quotes as is. An empty address matches
-            // contacts that have no e-mail address.
-            Redemption.RDOContactItem result = (Redemption.RDOContactItem)folder.Items.Find("[Email1Address]=\"" + tmpContact.Email1Address + "\"");
+            // The address is placed inside the filter's quotes as is. A member without an address
+            // is not looked up, so it never joins as another contact that has none.
+            Redemption.RDOContactItem result = String.IsNullOrEmpty(tmpContact.Email1Address) ? null : (Redemption.RDOContactItem)folder.Items.Find("[Email1Address]=\"" + tmpContact.Email1Address + "\"");
 
             if (result == null)
             {
@@ -915,13 +923,20 @@ namespace NAB2Outlook
         }
 
         /// <summary>
-        /// The bar is set to full on completion whatever the outcome, and Convert is disabled until
-        /// a new choice is made.
+        /// The bar is set to full when the run succeeded, and a failure is shown instead. Convert
+        /// stays disabled until a new choice is made.
         /// </summary>
         private void bgWrkContactConvert_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             tspLblCount.Text = _progressCount.ToString();
-            toolStripProgressBar1.Value = 100;
+            if (e.Error != null)
+            {
+                MessageBox.Show("Process has failed: " + e.Error.Message);
+            }
+            else
+            {
+                toolStripProgressBar1.Value = 100;
+            }
             ctlBtnConvert.Enabled = false;
         }
 

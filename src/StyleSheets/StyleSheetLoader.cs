@@ -57,17 +57,24 @@ namespace StyleSheets
 				// DTDs are prohibited and no resolver is set, so a sheet file cannot pull in
 				// external entities or documents while being deserialized.
 				XmlReaderSettings readerSettings = new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null };
-				// When the path contains this marker no custom sheet is read, and any custom
-				// styles from an earlier load stay in place.
+				// When the path contains this marker no custom sheet is read, and custom styles from
+				// an earlier load no longer apply.
+				StyleSheetLoader.customStylesLoaded = false;
 				if (!StyleSheetLoader.StylePath.Contains(ResourceStrings.Get(28998)))
 				{
 					StyleSheetLoader.customStyleSheet = new PrinoVex.Gadgets.Windows.Forms.StylesSheet.StylesSheetFile();
 					System.Xml.Serialization.XmlSerializer xmlSerializer = new System.Xml.Serialization.XmlSerializer(StyleSheetLoader.customStyleSheet.GetType());
-					// If the file is missing or the XML is invalid, the exception escapes here and
-					// the reader is never closed, since there is no finally block.
+					// If the file is missing or the XML is invalid, the exception escapes here; an
+					// opened reader is closed in finally.
 					System.IO.TextReader textReader = new System.IO.StreamReader(StyleSheetLoader.StylePath);
-					StyleSheetLoader.customStyleSheet = (PrinoVex.Gadgets.Windows.Forms.StylesSheet.StylesSheetFile)xmlSerializer.Deserialize(XmlReader.Create(textReader, readerSettings));
-					textReader.Close();
+					try
+					{
+						StyleSheetLoader.customStyleSheet = (PrinoVex.Gadgets.Windows.Forms.StylesSheet.StylesSheetFile)xmlSerializer.Deserialize(XmlReader.Create(textReader, readerSettings));
+					}
+					finally
+					{
+						textReader.Close();
+					}
 					// The flag is set only after deserialization succeeds, so FindStyle never
 					// consults a half-built table.
 					StyleSheetLoader.customStylesLoaded = true;
@@ -85,8 +92,14 @@ namespace StyleSheets
 				StyleSheetLoader.defaultStyleSheet = new PrinoVex.Gadgets.Windows.Forms.StylesSheet.StylesSheetFile();
 				System.Xml.Serialization.XmlSerializer xmlSerializer2 = new System.Xml.Serialization.XmlSerializer(StyleSheetLoader.defaultStyleSheet.GetType());
 				System.IO.TextReader textReader2 = new System.IO.StreamReader(text);
-				StyleSheetLoader.defaultStyleSheet = (PrinoVex.Gadgets.Windows.Forms.StylesSheet.StylesSheetFile)xmlSerializer2.Deserialize(XmlReader.Create(textReader2, readerSettings));
-				textReader2.Close();
+				try
+				{
+					StyleSheetLoader.defaultStyleSheet = (PrinoVex.Gadgets.Windows.Forms.StylesSheet.StylesSheetFile)xmlSerializer2.Deserialize(XmlReader.Create(textReader2, readerSettings));
+				}
+				finally
+				{
+					textReader2.Close();
+				}
 				StyleSheetLoader.defaultStyles = new System.Collections.Hashtable();
 				foreach (PrinoVex.Gadgets.Windows.Forms.StylesSheet.Style style2 in StyleSheetLoader.defaultStyleSheet.Styles)
 				{
@@ -107,9 +120,8 @@ namespace StyleSheets
 					PrinoVex.Gadgets.Windows.Forms.StylesSheet.Style style = this.FindStyle(styleName);
 					if (style == null)
 					{
-						// Every exception, including this one, is caught by the empty handler, so
-						// a missing style or bad property leaves the control partly styled without
-						// any report.
+						// This and the other style sheet exceptions reach the caller; other
+						// exceptions are caught by the empty handler.
 						throw new PrinoVex.Gadgets.Windows.Forms.StylesSheet.StylesSheetException(PrinoVex.Gadgets.Windows.Forms.StylesSheet.StylesSheetException.ExceptionType.StyleNotPresentInStylesSheetFile, styleName, control.Name, string.Empty, string.Empty);
 					}
 					PropertySetters.StylePropertySetter propertySetter = new PropertySetters.StylePropertySetter();
@@ -129,7 +141,7 @@ namespace StyleSheets
 					}
 				}
 			}
-			catch (System.Exception)
+			catch (System.Exception exception) when (!(exception is PrinoVex.Gadgets.Windows.Forms.StylesSheet.StylesSheetException))
 			{
 			}
 		}

@@ -22,6 +22,9 @@ namespace NAB2Outlook.Tests
             "{Addresses[080]}]:[89],Ann,Lee,Ann Lee,ann.lee@example.com,,";
 
         private readonly string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        private string addresses = Book;
+        private string message;
+        private int bar;
 
         public ConversionTests()
         {
@@ -35,12 +38,12 @@ namespace NAB2Outlook.Tests
 
         /// <summary>
         /// Chooses the options in turn, then sets what the file and folder dialogs would, and
-        /// converts. Returns the count that the status bar shows.
+        /// converts. Returns the count that the status bar shows, and keeps the message and the bar.
         /// </summary>
         private string Convert(params string[] options)
         {
             string book = Path.Combine(folder, "book.nab");
-            File.WriteAllText(book, Book);
+            File.WriteAllText(book, addresses);
             using (FrmMain main = new FrmMain())
             {
                 main.Show();
@@ -51,7 +54,8 @@ namespace NAB2Outlook.Tests
                 Ui.Set(main, "_NABfile", book);
                 Ui.Set(main, "OutputFolder", folder);
                 Ui.Get<Button>(main, "ctlBtnConvert").Enabled = true;
-                Ui.Convert(main);
+                message = Ui.Convert(main);
+                bar = Ui.Get<ToolStripProgressBar>(main, "toolStripProgressBar1").Value;
                 return Ui.Get<ToolStripStatusLabel>(main, "tspLblCount").Text;
             }
         }
@@ -72,7 +76,18 @@ namespace NAB2Outlook.Tests
         {
             File.Delete(Redemption.RDOSession.DefaultStorePath);
             Assert.Equal("3", Convert("ctlRdb_OutlookProfile"));
+            Assert.Equal("Process has been completed", message);
+            Assert.Equal(100, bar);
             AssertContactsAndList(Redemption.RDOSession.DefaultStorePath);
+        }
+
+        [Fact]
+        public void ARecordWithoutItsTypeStopsTheRunAndTheFailureIsShown()
+        {
+            addresses = Book.Replace("]:[86]", "]:");
+            Assert.Equal("2", Convert("ctlRdb_OutlookProfile"));
+            Assert.StartsWith("Process has failed: ", message);
+            Assert.Equal(0, bar);
         }
 
         [Fact]
@@ -83,7 +98,7 @@ namespace NAB2Outlook.Tests
             Assert.Equal("3", Convert("ctlRdb_NewDestination", "ctlRdb_NewPst"));
             string store = Directory.GetFiles(folder, "QUARENOR*.pst").Single();
             AssertContactsAndList(store);
-            Assert.Empty(Directory.GetFiles(folder, "*.msg"));
+            Assert.Empty(Directory.GetFiles(folder, "*.vcf"));
             Assert.Contains("22222222", File.ReadAllText(log));
         }
 
@@ -92,9 +107,9 @@ namespace NAB2Outlook.Tests
         {
             string[] scratch = Directory.GetFiles(Path.GetTempPath(), "QUARENOR*.pst");
             Assert.Equal("3", Convert("ctlRdb_NewDestination"));
-            Assert.Equal(new[] { "Ann_Lee_0.msg", "Ann_Lee_2.msg", "Bob_Roe_1.msg" },
-                Directory.GetFiles(folder, "*.msg").Select(Path.GetFileName).OrderBy(n => n));
-            string card = File.ReadAllText(Path.Combine(folder, "Ann_Lee_0.msg"));
+            Assert.Equal(new[] { "Ann_Lee_0.vcf", "Ann_Lee_2.vcf", "Bob_Roe_1.vcf" },
+                Directory.GetFiles(folder, "*.vcf").Select(Path.GetFileName).OrderBy(n => n));
+            string card = File.ReadAllText(Path.Combine(folder, "Ann_Lee_0.vcf"));
             Assert.StartsWith("BEGIN:VCARD", card);
             Assert.Contains("FN:Lee Ann\r\n", card);
             Assert.Contains("EMAIL;TYPE=INTERNET:ann@example.com\r\n", card);

@@ -18,7 +18,7 @@ namespace NAB2Outlook.Tests
         }
 
         [Fact]
-        public void CustomStyleOverridesTheDefaultAndAnUnknownStyleChangesNothing()
+        public void CustomStyleOverridesTheDefaultAndAnUnknownStyleIsReported()
         {
             StyleSheetLoader.StylePath = "custom";
             string custom = StyleSheetLoader.StylePath;
@@ -37,9 +37,7 @@ namespace NAB2Outlook.Tests
                 Label plain = new Label { Text = "before" };
                 loader.ApplyStyle(plain, "Plain");
                 Assert.Equal("Plain", plain.Text);
-                Label unknown = new Label { Text = "before" };
-                loader.ApplyStyle(unknown, "Unknown");
-                Assert.Equal("before", unknown.Text);
+                Assert.Throws<PrinoVex.Gadgets.Windows.Forms.StylesSheet.StylesSheetException>(() => loader.ApplyStyle(new Label(), "Unknown"));
             }
             finally
             {

@@ -100,19 +100,27 @@ namespace NAB2Outlook.Tests
         }
 
         /// <summary>
-        /// Clicks Convert, closes the completion message that the worker shows, and waits until the
-        /// run and its completion handler are over.
+        /// Clicks Convert twice, as a hurried user might, closes the message that the run shows on
+        /// either thread, and waits until the run and its completion handler are over. Returns the
+        /// message.
         /// </summary>
-        internal static void Convert(FrmMain main)
+        internal static string Convert(FrmMain main)
         {
             BackgroundWorker worker = Get<BackgroundWorker>(main, "bgWrkContactConvert");
             bool completed = false;
             worker.RunWorkerCompleted += (sender, e) => completed = true;
-            Get<Button>(main, "ctlBtnConvert").PerformClick();
-            Form done = WaitForForm(IsMessageBox, () => !worker.IsBusy);
-            Assert.NotNull(done);
-            done.Invoke(new Action(done.Close));
+            string message = null;
+            Thread user = Answer(IsMessageBox, box =>
+            {
+                message = Get<string>(box, "msgbox_text");
+                box.Close();
+            });
+            Button convert = Get<Button>(main, "ctlBtnConvert");
+            convert.PerformClick();
+            convert.PerformClick();
             WaitForForm(form => false, () => completed);
+            user.Join();
+            return message;
         }
     }
 

@@ -52,13 +52,14 @@ namespace PrinoVex.Gadgets
 			try
 			{
 				// The form hides first so the browser opens without the dialog on top; it closes
-				// in finally even if launching or sending fails, and failures are ignored.
+				// in finally even if launching or sending fails, and a failure is shown.
 				this.Hide();
 				Util.LaunchWebsite(this.website);
 				Util.SendFeedback(this.productName, stringBuilder.ToString());
 			}
-			catch
+			catch (Exception exception)
 			{
+				MessageBox.Show(exception.Message);
 			}
 			finally
 			{
