@@ -20,12 +20,10 @@ namespace StyleSheets
 		}
 		public static string StylePath
 		{
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return StyleSheetLoader.stylePath;
 			}
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
 				// Assigning the same name again clears the change flag, so LoadStyleSheets skips
@@ -47,7 +45,6 @@ namespace StyleSheets
 				StyleSheetLoader.stylePath = StyleSheetLoader.styleDirectory + ResourceStrings.Get(28968) + value + ResourceStrings.Get(28986);
 			}
 		}
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void LoadStyleSheets()
 		{
 			// Reloads only when the path was set to a different value or nothing has loaded yet;
@@ -108,7 +105,6 @@ namespace StyleSheets
 				}
 			}
 		}
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void ApplyStyle(System.Windows.Forms.Control control, string styleName)
 		{
 			try
@@ -145,7 +141,6 @@ namespace StyleSheets
 			{
 			}
 		}
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private PrinoVex.Gadgets.Windows.Forms.StylesSheet.Style FindStyle(string styleName)
 		{
 			// A custom style overrides a default style of the same name; otherwise the default

@@ -24,7 +24,6 @@ namespace PrinoVex.Gadgets
 		private TextBox txtContact;
 		private Label lblRating;
 		private RadioButton rbOption5;
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public FrmFeedback(string productName, string website)
 		{
 			this.InitializeComponent();
@@ -38,7 +37,6 @@ namespace PrinoVex.Gadgets
 			this.rbOption3.Checked = false;
 			this.rbOption1.Checked = false;
 		}
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void btnSubmit_Click(object sender, EventArgs e)
 		{
 			StringBuilder stringBuilder = new StringBuilder(1000);
@@ -66,7 +64,6 @@ namespace PrinoVex.Gadgets
 				base.Close();
 			}
 		}
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private string GetSelectedOption()
 		{
 			// Checked in order 1 to 4; with none of them checked, the fifth text is the fallback.
@@ -88,28 +85,23 @@ namespace PrinoVex.Gadgets
 			}
 			return ResourceStrings.Get(29796);
 		}
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void rbOption1_CheckedChanged(object sender, EventArgs e)
 		{
 			// Each rating change enables submit; rbOption5 has no handler shown here.
 			this.btnSubmit.Enabled = true;
 		}
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void rbOption2_CheckedChanged(object sender, EventArgs e)
 		{
 			this.btnSubmit.Enabled = true;
 		}
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void rbOption3_CheckedChanged(object sender, EventArgs e)
 		{
 			this.btnSubmit.Enabled = true;
 		}
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void rbOption4_CheckedChanged(object sender, EventArgs e)
 		{
 			this.btnSubmit.Enabled = true;
 		}
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && this.components != null)

@@ -16,12 +16,10 @@ namespace PrinoVex.Gadgets.Windows.Forms.StylesSheet
 		[XmlAttribute("Name")]
 		public string Name
 		{
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.name;
 			}
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
 				this.name = value;
@@ -29,18 +27,15 @@ namespace PrinoVex.Gadgets.Windows.Forms.StylesSheet
 		}
 		public List<Property> Properties
 		{
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			get
 			{
 				return this.properties;
 			}
-			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 			set
 			{
 				this.properties = value;
 			}
 		}
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public Style()
 		{
 			// Starts with an empty list, so a style with no properties applies nothing rather than
