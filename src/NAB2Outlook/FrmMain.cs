@@ -17,7 +17,7 @@ namespace NAB2Outlook
         #region constants
 
         private const string ProductName = "QUARENOR Novell Address Book Converter";
-        private const string Product_Name = "QUARENOR";
+        private const string ShortProductName = "QUARENOR";
 
         #endregion
 
@@ -165,14 +165,14 @@ namespace NAB2Outlook
 
             // The date parts are joined without padding, so different times can produce the same
             // name. For example, day 1 with month 12 gives "112", and so does day 11 with month 2.
-            NewPSTFile = OutputFolder + "\\" + Product_Name + DateTime.Now.Day.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Year.ToString() + DateTime.Now.Hour + DateTime.Now.Minute.ToString() + DateTime.Now.Second + ".pst";
+            NewPSTFile = OutputFolder + "\\" + ShortProductName + DateTime.Now.Day.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Year.ToString() + DateTime.Now.Hour + DateTime.Now.Minute.ToString() + DateTime.Now.Second + ".pst";
 
             if (_isNewPst)
             {
 
                 // A new destination uses a scratch PST in the temp folder. It is deleted once the
                 // run finishes.
-                NewPSTFile = System.IO.Path.GetTempPath() + Product_Name + DateTime.Now.Day.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Year.ToString() + DateTime.Now.Hour + DateTime.Now.Minute.ToString() + DateTime.Now.Second + ".pst";
+                NewPSTFile = System.IO.Path.GetTempPath() + ShortProductName + DateTime.Now.Day.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Year.ToString() + DateTime.Now.Hour + DateTime.Now.Minute.ToString() + DateTime.Now.Second + ".pst";
 
                 rdoSession = new Redemption.RDOSessionClass();
 
@@ -236,19 +236,19 @@ namespace NAB2Outlook
 
             WriteLineToLog("333333333333333333333333333333333333333333333333333333333333");
 
-            String s = reader.ReadToEnd();
+            String content = reader.ReadToEnd();
             // Each record starts with this marker. Element 0 is the header row that names the
             // columns, and every later element is one address book record.
-            String[] recordSets = s.Split(new string[] { "{Addresses[080]}]:" }, StringSplitOptions.RemoveEmptyEntries);
+            String[] recordSets = content.Split(new string[] { "{Addresses[080]}]:" }, StringSplitOptions.RemoveEmptyEntries);
 
             string[] array = null;
             Redemption.RDODistListItem dl = null;
-            String a = null;
+            String record = null;
 
             try
             {
-                a = recordSets[0];
-                array = a.Split(',');
+                record = recordSets[0];
+                array = record.Split(',');
                 foreach (String field in array)
                 {
                     // A header field may carry a label before a colon. Only the text after the
@@ -274,20 +274,19 @@ namespace NAB2Outlook
                 {
                     for (int index = 1; index < recordSets.Length; index++)
                     {
-                        a = null;
-                        a = recordSets[index];
+                        record = recordSets[index];
 
 
 
-                        if (a == null)
+                        if (record == null)
                         {
                             break;
                         }
 
                         // Commas inside quoted values are dropped first, so the split below yields
                         // exactly one element per header column.
-                        a = CreateProperString(a);
-                        array = a.Split(',');
+                        record = CreateProperString(record);
+                        array = record.Split(',');
 
                         // The record type is the two characters after the first character of the
                         // first field. A first field shorter than three characters throws here,
@@ -440,27 +439,27 @@ namespace NAB2Outlook
 
         /// <summary>
         /// Columns are matched to header names by position. A record with more columns than the
-        /// header throws on the list lookup.
+        /// header throws on the header name lookup.
         /// </summary>
-        private void SaveDistributionList(ArrayList list, Redemption.RDODistListItem distributionItem, String[] list1)
+        private void SaveDistributionList(ArrayList headerNames, Redemption.RDODistListItem distributionItem, String[] values)
         {
-            for (int index = 0; index < list1.Length; index++)
+            for (int index = 0; index < values.Length; index++)
             {
                 // Only the "E-MAIL TO:" and "1_FULL NAME" columns are used. Any other column is
                 // ignored.
-                String property = list[index] as String;
+                String property = headerNames[index] as String;
 
-                if (!String.IsNullOrEmpty(list1[index]))
+                if (!String.IsNullOrEmpty(values[index]))
                 {
                     switch (property.ToUpper())
                     {
 
                         case "E-MAIL TO:":
-                            distributionItem.To = list1[index].Replace('\"', ' ').Trim();
+                            distributionItem.To = values[index].Replace('\"', ' ').Trim();
                             break;
 
                         case "1_FULL NAME":
-                            distributionItem.DLName = list1[index].Replace('\"', ' ').Trim();
+                            distributionItem.DLName = values[index].Replace('\"', ' ').Trim();
                             break;
 
                         default:
@@ -477,16 +476,15 @@ namespace NAB2Outlook
         /// least one mapped column had a value. The item is created in the folder either way, and
         /// saving is left to the caller.
         /// </summary>
-        private Boolean CreateContact(ArrayList list, Redemption.RDOFolder folder, String[] list1, out Redemption.RDOContactItem myContact)
+        private Boolean CreateContact(ArrayList headerNames, Redemption.RDOFolder folder, String[] values, out Redemption.RDOContactItem myContact)
         {
-            myContact = null;
             myContact = (Redemption.RDOContactItem)folder.Items.Add(Redemption.rdoItemType.olContactItem);
             bool cancreate = false;
-            for (int index = 0; index < list1.Length; index++)
+            for (int index = 0; index < values.Length; index++)
             {
-                String property = list[index] as String;
+                String property = headerNames[index] as String;
 
-                if (!String.IsNullOrEmpty(list1[index]))
+                if (!String.IsNullOrEmpty(values[index]))
                 {
                     switch (property.ToUpper())
                     {
@@ -494,143 +492,143 @@ namespace NAB2Outlook
                         case "TARGET FULL NAME":
                             // Quote characters become spaces and are then trimmed from the ends,
                             // so "\"Ann\"" becomes "Ann".
-                            myContact.FullName = list1[index].Replace('\"', ' ').Trim();
+                            myContact.FullName = values[index].Replace('\"', ' ').Trim();
                             cancreate = true;
                             break;
 
                         case "1_FIRST NAME":
-                            myContact.FirstName = list1[index].Replace('\"', ' ').Trim();
+                            myContact.FirstName = values[index].Replace('\"', ' ').Trim();
                             cancreate = true;
                             break;
 
 
                         case "2_LAST NAME":
-                            myContact.LastName = list1[index].Replace('\"', ' ').Trim();
+                            myContact.LastName = values[index].Replace('\"', ' ').Trim();
                             cancreate = true;
                             break;
 
                         case "MR./MRS.":
-                            myContact.Title = list1[index].Replace('\"', ' ').Trim();
+                            myContact.Title = values[index].Replace('\"', ' ').Trim();
                             cancreate = true;
                             break;
 
                         case "HOME ADDRESS":
-                            myContact.HomeAddress = list1[index].Replace('\"', ' ').Trim();
+                            myContact.HomeAddress = values[index].Replace('\"', ' ').Trim();
                             cancreate = true;
                             break;
 
                         case "SUFFIX":
-                            myContact.Suffix = list1[index].Replace('\"', ' ').Trim();
+                            myContact.Suffix = values[index].Replace('\"', ' ').Trim();
                             cancreate = true;
                             break;
 
                         case "INTERNET":
-                            myContact.Email1Address = list1[index].Replace('\"', ' ').Trim();
+                            myContact.Email1Address = values[index].Replace('\"', ' ').Trim();
                             cancreate = true;
                             break;
 
                         case "NICK NAME":
-                            myContact.NickName = list1[index].Replace('\"', ' ').Trim();
+                            myContact.NickName = values[index].Replace('\"', ' ').Trim();
                             cancreate = true;
                             break;
 
                         case "BUSINESS PHONE":
-                            myContact.PrimaryTelephoneNumber = list1[index].Replace('\"', ' ').Trim();
+                            myContact.PrimaryTelephoneNumber = values[index].Replace('\"', ' ').Trim();
                             cancreate = true;
                             break;
 
                         case "OFFICE PHONE:":
                         case "WORK PHONE:":
-                            myContact.BusinessTelephoneNumber = list1[index].Replace('\"', ' ').Trim();
+                            myContact.BusinessTelephoneNumber = values[index].Replace('\"', ' ').Trim();
                             cancreate = true;
                             break;
 
                         case "HOME PHONE":
-                            myContact.HomeTelephoneNumber = list1[index].Replace('\"', ' ').Trim();
+                            myContact.HomeTelephoneNumber = values[index].Replace('\"', ' ').Trim();
                             cancreate = true;
                             break;
 
                         case "CELLULAR PHONE:":
                         case "CELL PHONE:":
-                            myContact.MobileTelephoneNumber = list1[index].Replace('\"', ' ').Trim();
+                            myContact.MobileTelephoneNumber = values[index].Replace('\"', ' ').Trim();
                             cancreate = true;
                             break;
 
                         case "BUSINESS FAX:":
-                            myContact.BusinessFaxNumber = list1[index].Replace('\"', ' ').Trim();
+                            myContact.BusinessFaxNumber = values[index].Replace('\"', ' ').Trim();
                             cancreate = true;
                             break;
 
                         case "PAGER:":
-                            myContact.PagerNumber = list1[index].Replace('\"', ' ').Trim();
+                            myContact.PagerNumber = values[index].Replace('\"', ' ').Trim();
                             cancreate = true;
                             break;
 
                         case "BUS. ADD":
-                            myContact.BusinessAddressStreet = list1[index].Replace('\"', ' ').Trim();
+                            myContact.BusinessAddressStreet = values[index].Replace('\"', ' ').Trim();
                             cancreate = true;
                             break;
 
                         case "BUSINESS CITY":
-                            myContact.BusinessAddressCity = list1[index].Replace('\"', ' ').Trim();
+                            myContact.BusinessAddressCity = values[index].Replace('\"', ' ').Trim();
                             cancreate = true;
                             break;
 
                         case "BUSINESS POSTAL":
-                            myContact.BusinessAddressPostalCode = list1[index].Replace('\"', ' ').Trim();
+                            myContact.BusinessAddressPostalCode = values[index].Replace('\"', ' ').Trim();
                             cancreate = true;
                             break;
 
                         case "BUSINESS COUNTRY":
-                            myContact.BusinessAddressCountry = list1[index].Replace('\"', ' ').Trim();
+                            myContact.BusinessAddressCountry = values[index].Replace('\"', ' ').Trim();
                             cancreate = true;
                             break;
 
                         case "HOME ADDR":
-                            myContact.HomeAddressStreet = list1[index].Replace('\"', ' ').Trim();
+                            myContact.HomeAddressStreet = values[index].Replace('\"', ' ').Trim();
                             cancreate = true;
                             break;
 
                         case "HOME CITY":
                         case "T5_HOME CITY":
-                            myContact.HomeAddressCity = list1[index].Replace('\"', ' ').Trim();
+                            myContact.HomeAddressCity = values[index].Replace('\"', ' ').Trim();
                             cancreate = true;
                             break;
 
                         case "HOME STATE":
                         case "T6_HOME STATE":
-                            myContact.HomeAddressState = list1[index].Replace('\"', ' ').Trim();
+                            myContact.HomeAddressState = values[index].Replace('\"', ' ').Trim();
                             cancreate = true;
                             break;
 
                         case "HOME POSTAL":
                         case "T7_HOME POSTAL":
-                            myContact.HomeAddressPostalCode = list1[index].Replace('\"', ' ').Trim();
+                            myContact.HomeAddressPostalCode = values[index].Replace('\"', ' ').Trim();
                             cancreate = true;
                             break;
 
                         case "HOME COUNTRY":
                         case "T8_HOME COUNTRY":
-                            myContact.HomeAddressCountry = list1[index].Replace('\"', ' ').Trim();
+                            myContact.HomeAddressCountry = values[index].Replace('\"', ' ').Trim();
                             cancreate = true;
                             break;
 
                         case "DEPT:":
-                            myContact.Department = list1[index].Replace('\"', ' ').Trim();
+                            myContact.Department = values[index].Replace('\"', ' ').Trim();
                             cancreate = true;
                             break;
 
                         case "INTERNET:":
-                            myContact.Email1AddressType = list1[index].Replace('\"', ' ').Trim();
+                            myContact.Email1AddressType = values[index].Replace('\"', ' ').Trim();
                             cancreate = true;
                             break;
 
                         case "POSITION:":
-                            myContact.JobTitle = list1[index].Replace('\"', ' ').Trim();
+                            myContact.JobTitle = values[index].Replace('\"', ' ').Trim();
                             cancreate = true;
                             break;
                         case "ORGANIZATION:":
-                            myContact.CompanyName = list1[index].Replace('\"', ' ').Trim();
+                            myContact.CompanyName = values[index].Replace('\"', ' ').Trim();
                             cancreate = true;
                             break;
                         default:
@@ -647,115 +645,114 @@ namespace NAB2Outlook
         /// the same Email1Address, that existing contact joins the list and the candidate is not
         /// saved. Otherwise the candidate is saved and added.
         /// </summary>
-        private void GenerateTransactionContactItem(ArrayList arrayList, Redemption.RDOFolder folder, String[] Items, Redemption.RDODistListItem distributionItem, out Redemption.RDOContactItem tmpContact)
+        private void GenerateTransactionContactItem(ArrayList headerNames, Redemption.RDOFolder folder, String[] values, Redemption.RDODistListItem distributionItem, out Redemption.RDOContactItem tmpContact)
         {
-            tmpContact = null;
             tmpContact = (Redemption.RDOContactItem)folder.Items.Add(Redemption.rdoItemType.olContactItem);
 
-            for (int index = 0; index < Items.Length; index++)
+            for (int index = 0; index < values.Length; index++)
             {
-                String property = arrayList[index] as String;
+                String property = headerNames[index] as String;
 
-                if (!String.IsNullOrEmpty(Items[index]))
+                if (!String.IsNullOrEmpty(values[index]))
                 {
                     switch (property.ToUpper())
                     {
 
                         case "TARGET FULL NAME":
-                            tmpContact.FullName = Items[index].Replace('\"', ' ').Trim();
+                            tmpContact.FullName = values[index].Replace('\"', ' ').Trim();
                             break;
 
                         case "1_FIRST NAME":
-                            tmpContact.FirstName = Items[index].Replace('\"', ' ').Trim();
+                            tmpContact.FirstName = values[index].Replace('\"', ' ').Trim();
                             break;
 
 
                         case "2_LAST NAME":
-                            tmpContact.LastName = Items[index].Replace('\"', ' ').Trim();
+                            tmpContact.LastName = values[index].Replace('\"', ' ').Trim();
                             break;
 
                         case "MR./MRS.":
-                            tmpContact.Title = Items[index].Replace('\"', ' ').Trim();
+                            tmpContact.Title = values[index].Replace('\"', ' ').Trim();
                             break;
 
                         case "SUFFIX":
-                            tmpContact.Suffix = Items[index].Replace('\"', ' ').Trim();
+                            tmpContact.Suffix = values[index].Replace('\"', ' ').Trim();
                             break;
 
                         case "INTERNET":
-                            tmpContact.Email1Address = Items[index].Replace('\"', ' ').Trim();
+                            tmpContact.Email1Address = values[index].Replace('\"', ' ').Trim();
                             break;
 
                         case "NICK NAME":
-                            tmpContact.NickName = Items[index].Replace('\"', ' ').Trim();
+                            tmpContact.NickName = values[index].Replace('\"', ' ').Trim();
                             break;
 
                         case "BUSINESS PHONE":
-                            tmpContact.PrimaryTelephoneNumber = Items[index].Replace('\"', ' ').Trim();
+                            tmpContact.PrimaryTelephoneNumber = values[index].Replace('\"', ' ').Trim();
                             break;
 
                         case "OFFICE PHONE:":
-                            tmpContact.BusinessTelephoneNumber = Items[index].Replace('\"', ' ').Trim();
+                            tmpContact.BusinessTelephoneNumber = values[index].Replace('\"', ' ').Trim();
                             break;
 
                         case "HOME PHONE":
-                            tmpContact.HomeTelephoneNumber = Items[index].Replace('\"', ' ').Trim();
+                            tmpContact.HomeTelephoneNumber = values[index].Replace('\"', ' ').Trim();
                             break;
 
                         case "CELLULAR PHONE:":
-                            tmpContact.MobileTelephoneNumber = Items[index].Replace('\"', ' ').Trim();
+                            tmpContact.MobileTelephoneNumber = values[index].Replace('\"', ' ').Trim();
                             break;
 
                         case "BUSINESS FAX:":
-                            tmpContact.BusinessFaxNumber = Items[index].Replace('\"', ' ').Trim();
+                            tmpContact.BusinessFaxNumber = values[index].Replace('\"', ' ').Trim();
                             break;
 
                         case "PAGER:":
-                            tmpContact.PagerNumber = Items[index].Replace('\"', ' ').Trim();
+                            tmpContact.PagerNumber = values[index].Replace('\"', ' ').Trim();
                             break;
 
                         case "BUS. ADD":
-                            tmpContact.BusinessAddressStreet = Items[index].Replace('\"', ' ').Trim();
+                            tmpContact.BusinessAddressStreet = values[index].Replace('\"', ' ').Trim();
                             break;
 
                         case "BUSINESS CITY":
-                            tmpContact.BusinessAddressCity = Items[index].Replace('\"', ' ').Trim();
+                            tmpContact.BusinessAddressCity = values[index].Replace('\"', ' ').Trim();
                             break;
 
                         case "BUSINESS POSTAL":
-                            tmpContact.BusinessAddressPostalCode = Items[index].Replace('\"', ' ').Trim();
+                            tmpContact.BusinessAddressPostalCode = values[index].Replace('\"', ' ').Trim();
                             break;
 
                         case "BUSINESS COUNTRY":
-                            tmpContact.BusinessAddressCountry = Items[index].Replace('\"', ' ').Trim();
+                            tmpContact.BusinessAddressCountry = values[index].Replace('\"', ' ').Trim();
                             break;
 
                         case "HOME ADDR":
-                            tmpContact.HomeAddressStreet = Items[index].Replace('\"', ' ').Trim();
+                            tmpContact.HomeAddressStreet = values[index].Replace('\"', ' ').Trim();
                             break;
 
                         case "HOME CITY":
-                            tmpContact.HomeAddressCity = Items[index].Replace('\"', ' ').Trim();
+                            tmpContact.HomeAddressCity = values[index].Replace('\"', ' ').Trim();
                             break;
 
                         case "HOME STATE":
-                            tmpContact.HomeAddressState = Items[index].Replace('\"', ' ').Trim();
+                            tmpContact.HomeAddressState = values[index].Replace('\"', ' ').Trim();
                             break;
 
                         case "HOME POSTAL":
-                            tmpContact.HomeAddressPostalCode = Items[index].Replace('\"', ' ').Trim();
+                            tmpContact.HomeAddressPostalCode = values[index].Replace('\"', ' ').Trim();
                             break;
 
                         case "HOME COUNTRY":
-                            tmpContact.HomeAddressCountry = Items[index].Replace('\"', ' ').Trim();
+                            tmpContact.HomeAddressCountry = values[index].Replace('\"', ' ').Trim();
                             break;
 
                         case "DEPT:":
-                            tmpContact.Department = Items[index].Replace('\"', ' ').Trim();
+                            tmpContact.Department = values[index].Replace('\"', ' ').Trim();
                             break;
 
                         case "POSITION:":
-                            tmpContact.JobTitle = Items[index].Replace('\"', ' ').Trim();
+                            tmpContact.JobTitle = values[index].Replace('\"', ' ').Trim();
                             break;
                         default:
                             break;
