@@ -85,10 +85,10 @@ namespace StyleSheets
 				}
 				// The default sheet is always loaded from the style directory, whether or not a
 				// custom sheet was read.
-				string text = StyleSheetLoader.styleDirectory + ResourceStrings.Get(29016) + ResourceStrings.Get(29034);
+				string defaultStylePath = StyleSheetLoader.styleDirectory + ResourceStrings.Get(29016) + ResourceStrings.Get(29034);
 				StyleSheetLoader.defaultStyleSheet = new PrinoVex.Gadgets.Windows.Forms.StylesSheet.StylesSheetFile();
 				System.Xml.Serialization.XmlSerializer xmlSerializer2 = new System.Xml.Serialization.XmlSerializer(StyleSheetLoader.defaultStyleSheet.GetType());
-				System.IO.TextReader textReader2 = new System.IO.StreamReader(text);
+				System.IO.TextReader textReader2 = new System.IO.StreamReader(defaultStylePath);
 				try
 				{
 					StyleSheetLoader.defaultStyleSheet = (PrinoVex.Gadgets.Windows.Forms.StylesSheet.StylesSheetFile)xmlSerializer2.Deserialize(XmlReader.Create(textReader2, readerSettings));
